@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class bgsound : MonoBehaviour {
+
+    public AudioSource audioSource;
+
+
+    public bgsound()
+    {
+    }
+    void Start () {
+        if (PlayerPrefs.GetInt("soundisOn", 1) == 1)
+        {
+            audioSource.Play();
+        }
+    }
+	
+	
+	void Update () {
+		
+	}
+     
+}
