@@ -51,18 +51,22 @@ public static class Game
         }
         else if (words[0] == "click")
         {
-            foreach (GameObject g in GameObject.scene.ToArray())
+            Engine.Frame(() => Click(words[1]));
+        }
+    }
+
+    static void Click(string method)
+    {
+        foreach (GameObject g in GameObject.scene.ToArray())
+        {
+            foreach (Component c in g.components)
             {
-                foreach (Component c in g.components)
+                MethodInfo m = c.GetType().GetMethod(method);
+                if (m != null && c is MonoBehaviour)
                 {
-                    MethodInfo m = c.GetType().GetMethod(words[1]);
-                    if (m != null && c is MonoBehaviour)
-                    {
-                        m.Invoke(c, null);
-                    }
+                    m.Invoke(c, null);
                 }
             }
-            Engine.Frame();
         }
     }
 

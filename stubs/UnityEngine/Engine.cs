@@ -8,10 +8,10 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        static List<GameObject[]> touching = new List<GameObject[]>();
+        static HashSet<(GameObject, GameObject)> touching = new HashSet<(GameObject, GameObject)>();
 
-        // One frame: Awake, Start and Update, then physics, then the frame's input is cleared, time goes on and an asked-for scene loads.
-        public static void Frame()
+        // One frame: Awake, Start, Update, the UI's events (a button's click), physics; then input is cleared, time goes on and an asked-for scene loads.
+        public static void Frame(Action events = null)
         {
             string[] messages = { "Awake", "Start", "Update" };
             for (int p = 0; p < 3; p++)
@@ -20,7 +20,7 @@ namespace UnityEngine
                 {
                     foreach (Component c in g.components.ToArray())
                     {
-                        if (c.step == p && g.activeSelf && g != null)
+                        if (c.step == p && g.activeSelf)
                         {
                             c.step = Math.Min(p + 1, 2);
                             Send(c, messages[p]);
@@ -28,22 +28,18 @@ namespace UnityEngine
                     }
                 }
             }
+            events?.Invoke();
 
-            List<GameObject[]> now = new List<GameObject[]>();
+            HashSet<(GameObject, GameObject)> now = new HashSet<(GameObject, GameObject)>();
             GameObject[] all = GameObject.scene.ToArray();
             for (int i = 0; i < all.Length; i++)
             {
                 for (int j = i + 1; j < all.Length; j++)
                 {
-                    if (Overlap(all[i], all[j]))
+                    if (Overlap(all[i], all[j]) && now.Add((all[i], all[j])) && !touching.Contains((all[i], all[j])))
                     {
-                        GameObject[] pair = { all[i], all[j] };
-                        now.Add(pair);
-                        if (!touching.Exists(t => t[0] == pair[0] && t[1] == pair[1]))
-                        {
-                            Hit(pair[0], pair[1]);
-                            Hit(pair[1], pair[0]);
-                        }
+                        Hit(all[i], all[j]);
+                        Hit(all[j], all[i]);
                     }
                 }
             }
@@ -73,7 +69,7 @@ namespace UnityEngine
         {
             BoxCollider2D ba = a.GetComponent<BoxCollider2D>();
             BoxCollider2D bb = b.GetComponent<BoxCollider2D>();
-            if (ba == null || bb == null || !a.activeSelf || !b.activeSelf)
+            if (ba == null || bb == null)
             {
                 return false;
             }
@@ -85,10 +81,7 @@ namespace UnityEngine
         {
             foreach (Component c in g.components.ToArray())
             {
-                if (c != null)
-                {
-                    Send(c, "OnCollisionEnter2D", new Collision2D { gameObject = other });
-                }
+                Send(c, "OnCollisionEnter2D", new Collision2D { gameObject = other });
             }
         }
 

@@ -23,20 +23,11 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public override bool Equals(object o)
-        {
-            return o is Object && this == (Object)o;
-        }
-
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
-        }
-
         public static void Destroy(Object obj)
         {
             GameObject g = (GameObject)obj;
             g.destroyed = true;
+            g.activeSelf = false;
             foreach (Component c in g.components)
             {
                 c.destroyed = true;
@@ -178,8 +169,8 @@ namespace UnityEngine
 
     public struct Vector3
     {
-        public static readonly Vector3 up = new Vector3(0, 1, 0);
-        public static readonly Vector3 forward = new Vector3(0, 0, 1);
+        public static Vector3 up = new Vector3(0, 1, 0);
+        public static Vector3 forward = new Vector3(0, 0, 1);
         public float x, y, z;
 
         public Vector3(float x, float y, float z)
