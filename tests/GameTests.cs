@@ -172,6 +172,7 @@ public class GameTests
         Assert.Contains("TextScore: " + best + "\nTextHighscore: " + best + "\ntextscoreEnd: " + best, screen);
         Assert.Equal(best, PlayerPrefs.GetInt("Hs"));
         screen = Type("click restart", "wait 0.1");
+        Assert.DoesNotContain("plays benar", screen);
         Assert.Contains("TextScore: 0\nTextHighscore: " + best + "\ntextscoreEnd: 0", screen);
         Assert.Equal(best, PlayerPrefs.GetInt("Hs"));
     }

@@ -24,7 +24,7 @@ public class Manager : MonoBehaviour
 
     private int jawabanplayer;
     private Touch _touch = new Touch();
-    private bool Benar = true;
+    private bool? Benar;
     private int i;
     private bool CanSwipe = false;
     private int isebelum = -1;
@@ -67,7 +67,7 @@ public class Manager : MonoBehaviour
         }
 
 
-        if (!Benar)
+        if (Benar == false)
         {
             salah.Play();
             if (Live >= 1)
@@ -80,7 +80,7 @@ public class Manager : MonoBehaviour
 
             }
         }
-        else
+        else if (Benar == true)
         {
             benar.Play();
             sm._score += 1;
