@@ -28,9 +28,8 @@ public class charaterMovement : MonoBehaviour
     void StartPos()
     {
       
-        Vector3 startposisi = startPos;
         charGame = new GameObject[5];
-        float xstart = startposisi.y;
+        float ystart = startPos.y;
         
         GameOver.SetActive(false);
         playGame.SetActive(true);
@@ -42,9 +41,9 @@ public class charaterMovement : MonoBehaviour
         for (int i = 0; i < Manager.Live; i++)
         {           
             charGame[i] = (GameObject)Instantiate(OriCharGame[i]);
-            charGame[i].transform.position = new Vector3(startposisi.x, xstart, 0);
+            charGame[i].transform.position = new Vector3(startPos.x, ystart, 0);
             charGame[i].GetComponent<AudioSource>().Play();
-            xstart -= 1.5f;
+            ystart -= 1.5f;
         }
     }
 
