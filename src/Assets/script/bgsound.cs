@@ -5,9 +5,6 @@ public class bgsound : MonoBehaviour {
     public AudioSource audioSource;
 
 
-    public bgsound()
-    {
-    }
     void Start () {
         if (PlayerPrefs.GetInt("soundisOn", 1) == 1)
         {

@@ -3,7 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class tombol : MonoBehaviour {
     public AudioSource xclip;
-    public tombol() { }
 	
 	void Awake () {
         
