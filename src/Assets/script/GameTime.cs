@@ -4,23 +4,23 @@ using UnityEngine.UI;
 public class GameTime : MonoBehaviour {
 
     public Text xTime;
-    float durasi;
+    float nextTime;
    
 
     int count = 5; 
     public void setTime()
     {
         count = 5;
-        durasi = 0;
+        nextTime = 0;
     }
 
     private void Update()
     {
         if (!Manager.CanMove)
         {
-            if (Time.time > durasi && count >= 0)
+            if (Time.time > nextTime && count >= 0)
             {
-                durasi = Time.time + 1;
+                nextTime = Time.time + 1;
                 xTime.text = "" + count;
                 count--;
             }
