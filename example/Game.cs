@@ -136,7 +136,7 @@ public static class Game
         cm.gameplay = Add<AudioSource>("gameplay");
         cm.GameOver = new GameObject("GameOver");
         cm.playGame = new GameObject("playGame");
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < cm.OriCharGame.Length; i++)
         {
             CollisionDitection chara = Add<CollisionDitection>("chara" + (i + 1));
             chara.gameObject.tag = "Player";

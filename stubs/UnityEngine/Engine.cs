@@ -14,7 +14,7 @@ namespace UnityEngine
         public static void Frame(Action events = null)
         {
             string[] messages = { "Awake", "Start", "Update" };
-            for (int p = 0; p < 3; p++)
+            for (int p = 0; p < messages.Length; p++)
             {
                 foreach (GameObject g in GameObject.scene.ToArray())
                 {
